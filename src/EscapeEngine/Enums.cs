@@ -62,5 +62,14 @@ namespace EscapeEngine
         transition_MoreGamesAndroid = 5
     }
 
+    /// <summary>
+    /// The store purchases of the bonus packs.
+    /// </summary>
+    public enum PurchaseIDType
+    {
+        Pack1 = 0,
+        Pack2
+    }
+
 
 }
