@@ -47,6 +47,12 @@ public class WatchVideoTests : SceneTest
         GameManager.Instance.bIsAdsEnabled = false;
         BuildScreen(true);
         Assert.Equal(Lines(inAppVideo), Watch());
+
+        // Vungle with no ad ready hands over to the interstitial; the next start initialises it again.
+        GameManager.Instance.bIsAdsEnabled = true;
+        VungleAndroid.init(null);
+        BuildScreen(true);
+        Assert.StartsWith(Lines("MoPub: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID requested"), Watch());
     }
 
     private void BuildScreen(bool withVungle)
