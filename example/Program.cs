@@ -19,8 +19,7 @@ public static class Program
 
         GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
 
-        GameObject adBanner = new GameObject("AdBannerBackground");
-        adBanner.SetActive(false);
+        GameObject adBanner = Inactive("AdBannerBackground");
         UISprite adBannerBG = adBanner.AddComponent<UISprite>();
         Serialize(adBanner.AddComponent<AdPanelController>(), "adBanerBG", adBannerBG);
         adBanner.SetActive(true);
@@ -28,8 +27,7 @@ public static class Program
         GameObject logo = new GameObject("Logo");
         logo.AddComponent<UISizeWithAdController>();
 
-        GameObject uiRoot = new GameObject("UI Root");
-        uiRoot.SetActive(false);
+        GameObject uiRoot = Inactive("UI Root");
         UIRoot root = uiRoot.AddComponent<UIRoot>();
         uiRoot.AddComponent<UIProportionController>();
         uiRoot.SetActive(true);
@@ -39,20 +37,15 @@ public static class Program
         GameObject moreGames = PlatformButton("MoreGamesButton", UIButtonPlatformChecker.UIButtonType.btn_MoreGames);
         GameObject bonus = PlatformButton("BonusButton", UIButtonPlatformChecker.UIButtonType.btn_Bonus);
 
-        GameObject walkthroughs = new GameObject("WalkthroughsMenu");
-        walkthroughs.SetActive(false);
-        GameObject watchVideo = new GameObject("WatchVideoMenu");
-        watchVideo.SetActive(false);
+        GameObject walkthroughs = Inactive("WalkthroughsMenu");
+        GameObject watchVideo = Inactive("WatchVideoMenu");
         WatchVideoController watch = watchVideo.AddComponent<WatchVideoController>();
         Serialize(watch, "vungleController", watchVideo.AddComponent<VungleMenuController>());
-        GameObject rateMenu = new GameObject("RateMenu");
-        rateMenu.SetActive(false);
+        GameObject rateMenu = Inactive("RateMenu");
         RateMenuController rate = rateMenu.AddComponent<RateMenuController>();
-        GameObject alert = new GameObject("InternetAlert");
-        alert.SetActive(false);
+        GameObject alert = Inactive("InternetAlert");
         Serialize(rate, "alert", alert.AddComponent<AlertUIController>());
-        GameObject menuObject = new GameObject("GameMenu");
-        menuObject.SetActive(false);
+        GameObject menuObject = Inactive("GameMenu");
         GameMenuController menu = menuObject.AddComponent<GameMenuController>();
         Serialize(menu, "panels", new[] { walkthroughs, watchVideo, rateMenu });
         Serialize(menu, "rateMePopup", rateMenu);
@@ -103,11 +96,20 @@ public static class Program
 
     static GameObject PlatformButton(string name, UIButtonPlatformChecker.UIButtonType buttonType)
     {
-        GameObject button = new GameObject(name);
-        button.SetActive(false);
+        GameObject button = Inactive(name);
         button.AddComponent<UIButtonPlatformChecker>().currentButtonType = buttonType;
         button.SetActive(true);
         return button;
+    }
+
+    /// <summary>
+    /// An object as the scene file has it while its references are set.
+    /// </summary>
+    static GameObject Inactive(string name)
+    {
+        GameObject gameObject = new GameObject(name);
+        gameObject.SetActive(false);
+        return gameObject;
     }
 
     static string Caption(PackUIController tile)
