@@ -90,7 +90,7 @@ public class UISizeWithAdController : MonoBehaviour
         }
         else if (!manager.bIsAdsEnabled && scaleState == ObjectScaleState.state_Scaled)
         {
-            scaleObject.transform.localScale = baseScale * scaleFactor;
+            scaleObject.transform.localScale = baseScale;
             scaleObject.transform.localPosition = scaleObject.transform.localPosition + Vector3.down * scaleDY * scaleFactor;
             scaleState = ObjectScaleState.state_NotScaled;
         }

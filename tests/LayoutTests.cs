@@ -27,9 +27,8 @@ public class LayoutTests : SceneTest
         manager.bIsAdsEnabled = true;
         AssertPlaced(logo, 0.9f * 1.20f, 50f * 1.20f);
 
-        // The scale goes back to baseScale x factor, as the code has it.
         manager.bIsAdsEnabled = false;
-        AssertPlaced(logo, 1.20f, 0f);
+        AssertPlaced(logo, 1f, 0f);
     }
 
     [Fact]

@@ -31,6 +31,14 @@ public class WatchVideoTests : SceneTest
             "MoPub: interstitial dismissed", inAppVideo), Watch());
         Assert.True(walkthroughs.activeSelf);
 
+        // A tap on the interstitial before it is dismissed still starts the walkthrough once.
+        MoPubAndroid.playerTapsAd = true;
+        BuildScreen(false);
+        string output = Watch();
+        MoPubAndroid.playerTapsAd = false;
+        Assert.Equal(Lines("MoPub: interstitial YOUR_INTERSTITIAL_AD_UNIT_ID requested", "MoPub: interstitial shown",
+            "MoPub: interstitial clicked", inAppVideo, "MoPub: interstitial dismissed"), output);
+
         // On Amazon the walkthrough opens by URL, and the way back is the app's resume.
         GameConstants.CurrentPlatform = Platform.Amazon;
         BuildScreen(true);

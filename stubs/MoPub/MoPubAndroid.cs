@@ -1,5 +1,6 @@
 // Stand-in for the MoPub Android ads plugin: an ad network that answers at once. A requested
-// interstitial loads at once; a shown one is shown, then dismissed. Each call prints one line.
+// interstitial loads at once; a shown one is shown, tapped if a test says the player taps it, then
+// dismissed. Each call prints one line.
 using System;
 using UnityEngine;
 
@@ -10,6 +11,11 @@ public enum MoPubAdPlacement
 
 public static class MoPubAndroid
 {
+    /// <summary>
+    /// Set by a test: the player taps each shown interstitial before it is dismissed.
+    /// </summary>
+    public static bool playerTapsAd;
+
     public static void createBanner(string adUnitId, MoPubAdPlacement placement)
     {
         Console.WriteLine("MoPub: banner " + adUnitId + " created at " + placement);
@@ -35,6 +41,11 @@ public static class MoPubAndroid
     {
         Console.WriteLine("MoPub: interstitial shown");
         MoPubAndroidManager.InterstitialShown();
+        if (playerTapsAd)
+        {
+            Console.WriteLine("MoPub: interstitial clicked");
+            MoPubAndroidManager.InterstitialClicked();
+        }
         Console.WriteLine("MoPub: interstitial dismissed");
         MoPubAndroidManager.InterstitialDismissed();
     }
@@ -61,6 +72,12 @@ public class MoPubAndroidManager : MonoBehaviour
     {
         if (onInterstitialShownEvent != null)
             onInterstitialShownEvent();
+    }
+
+    internal static void InterstitialClicked()
+    {
+        if (onInterstitialClickedEvent != null)
+            onInterstitialClickedEvent();
     }
 
     internal static void InterstitialDismissed()

@@ -30,10 +30,11 @@ namespace EscapeEngine.UILogic
         void OnApplicationPause(bool isPause)
         {
             // Returning from the store page can raise either pause or focus, so both restore
-            // music, and only when the rate flow muted it.
+            // music, and only once after the rate flow muted it.
             if (!isPause && isMusic)
             {
                 GameManager.Instance.AudioManager.MuteMusic = false;
+                isMusic = false;
             }
         }
 
@@ -46,6 +47,7 @@ namespace EscapeEngine.UILogic
             if (isFocus && isMusic)
             {
                 GameManager.Instance.AudioManager.MuteMusic = false;
+                isMusic = false;
             }
         }
 

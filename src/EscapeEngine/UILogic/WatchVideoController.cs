@@ -31,6 +31,8 @@ namespace EscapeEngine.UILogic
 
         bool isVideoShowing;
 
+        bool isWalkthroughStarted;
+
         bool isMusicOn;
 
         bool cantLoadYouTube;
@@ -60,7 +62,7 @@ namespace EscapeEngine.UILogic
                 vungleController.OnAdUnavailableEvent += OnVungleUnavailable;
             }
             // Dismiss, click and failure of the interstitial all continue to the walkthrough, so a
-            // failed ad never blocks it.
+            // failed ad never blocks it; only the first of them starts it.
             MoPubController.OnInterstitialDismissedEvent += OnCloseVungleVideo;
             MoPubController.OnInterstitialClickedEvent += OnCloseVungleVideo;
             MoPubController.OnInterstitialFailedEvent += OnCloseVungleVideo;
@@ -139,6 +141,7 @@ namespace EscapeEngine.UILogic
         void OnEnable()
         {
             wasReturnTransition = false;
+            isWalkthroughStarted = false;
 
             // Remembers the music state before muting, so only music this screen muted is restored
             // later.
@@ -222,6 +225,9 @@ namespace EscapeEngine.UILogic
 
         void OnCloseVungleVideo()
         {
+            if (isWalkthroughStarted)
+                return;
+            isWalkthroughStarted = true;
             ShowWalkthroughVideo(GameManager.Instance.CurrentVideoIndex);
         }
 
