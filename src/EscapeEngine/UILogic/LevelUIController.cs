@@ -120,13 +120,13 @@ namespace EscapeEngine.UILogic
             // The size is read before the sprite swap so it can be put back if the swap changes
             // it.
             int oldWidth = levelImage.width;            
-            int oldHegiht= levelImage.height;           //saves old size
+            int oldHeight= levelImage.height;           //saves old size
             levelImage.spriteName = imgAtlasName;       //sets atlas image
             // When false, the widget keeps whatever size the new sprite gives it.
             if(bSizeAsInPrefab)                         //restores old size
             {
                 levelImage.width = oldWidth;
-                levelImage.height = oldHegiht;
+                levelImage.height = oldHeight;
             }
         }
 

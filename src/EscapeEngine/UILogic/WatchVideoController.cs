@@ -25,7 +25,7 @@ namespace EscapeEngine.UILogic
 
         private AudioManager audioManager;
 
-        private bool isSDKVesrionAvailable;
+        private bool isSDKVersionAvailable;
         
         bool wasReturnTransition;
 
@@ -43,12 +43,12 @@ namespace EscapeEngine.UILogic
         #region UNITY MONO
         void Awake() 
         {
-            isSDKVesrionAvailable = AndroidBridge.AndroidSDKVersionCanPlayYoutube();
+            isSDKVersionAvailable = AndroidBridge.AndroidSDKVersionCanPlayYoutube();
             audioManager = GameManager.Instance.AudioManager;
             // This overwrites any inspector value. Players who bought ad removal skip straight to
             // the walkthrough in ShowVideo.
             isPurchased = !GameManager.Instance.bIsAdsEnabled;
-            if (isSDKVesrionAvailable && GameConstants.CurrentPlatform == CustomPromotion.Settings.Platform.Google)
+            if (isSDKVersionAvailable && GameConstants.CurrentPlatform == CustomPromotion.Settings.Platform.Google)
             {
                 FBG.FBG_YouTube.Init("YOUR_YOUTUBE_API_KEY");
             }
@@ -235,7 +235,7 @@ namespace EscapeEngine.UILogic
         {
             // The in-app player is used only on a capable SDK and outside Amazon. Otherwise the
             // video opens by URL.
-            if (isSDKVesrionAvailable && GameConstants.CurrentPlatform != CustomPromotion.Settings.Platform.Amazon)
+            if (isSDKVersionAvailable && GameConstants.CurrentPlatform != CustomPromotion.Settings.Platform.Amazon)
             {
                 GameManager.Instance.PlayVideoWithParameters(levelVideoIndex,true,true); // WORK WITH YT 
             }
