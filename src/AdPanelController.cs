@@ -46,17 +46,15 @@ public class AdPanelController : MonoBehaviour
     {
         if (MonoSingleton<GameManager>.Instance.bIsAdsEnabled)
         {
-            UIRect.AnchorPoint anch = adBanerBG.topAnchor;
             // Ads on moves the background's top anchor offset to 100 before the sprite is enabled.
-            anch.absolute = 100;
+            adBanerBG.topAnchor.absolute = 100;
 
             adBanerBG.enabled = true;
             adBanerBG.UpdateAnchors();
         }
         else
         {
-            UIRect.AnchorPoint anch = adBanerBG.topAnchor;
-            anch.absolute = -3;
+            adBanerBG.topAnchor.absolute = -3;
 
             // Anchors are refreshed while the sprite is still enabled, then it is hidden.
             adBanerBG.UpdateAnchors();

@@ -58,9 +58,9 @@ public class UIProportionController : MonoBehaviour
 		
 		// The base ratio is 960/640 = 1.5. A narrower screen raises the height so all 960 units of
 		// width fit. For example, 1280x1024 (1.25) gives 1024/1280*960 = 768.
-		if ((float)Screen.width / (float)Screen.height < baseWidth/baseHeight)//(screenW / screenH)
+		if ((float)Screen.width / Screen.height < baseWidth/baseHeight)//(screenW / screenH)
 		{
-			float newHeight = ((float)Screen.height / (float) Screen.width) * baseWidth ;
+			float newHeight = ((float)Screen.height / Screen.width) * baseWidth ;
 			root.manualHeight    = (int) newHeight;
 		}
 	}
@@ -70,7 +70,7 @@ public class UIProportionController : MonoBehaviour
 	{
 			// The height always follows the aspect, with no 640 floor. For example, 1920x1080
 			// gives 1080/1920*960 = 540.
-			float newHeight    = ((float) Screen.height / (float)Screen.width) * baseWidth ;
+			float newHeight    = ((float) Screen.height / Screen.width) * baseWidth ;
 			root.manualHeight  = (int) newHeight;
 	}
 }

@@ -17,7 +17,7 @@ public class UISizeWithAdController : MonoBehaviour
     private Vector3 scaleVector = new Vector3(0.9f, 0.9f, 0.9f);
 
     [SerializeField]
-    private float scaleDY = (50.0f);//It is half of MoPub banner height
+    private float scaleDY = 50.0f;//It is half of MoPub banner height
 
     private ObjectScaleState scaleState;
 
@@ -102,7 +102,7 @@ public class UISizeWithAdController : MonoBehaviour
     /// </summary>
     void SetScreenProportions()
     {
-        float currentRes = (float)Screen.width / (float)Screen.height;
+        float currentRes = (float)Screen.width / Screen.height;
 
         if (Mathf.Abs(currentRes - scaleProportion1) <= 0.08f)
         {
