@@ -28,6 +28,7 @@ public abstract class SceneTest : IDisposable
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Input.keyDownThisFrame = KeyCode.None;
         GameConstants.CurrentPlatform = Platform.Android;
+        MoPubAndroid.playerTapsAd = false;
     }
 
     /// <summary>
